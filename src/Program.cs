@@ -38,6 +38,11 @@ namespace PDFProtector
 
         static void ShowWizard()
         {
+            CreateWizard().ShowDialog();
+        }
+
+        internal static FormWizard CreateWizard()
+        {
             FormWizard dlg = new FormWizard();
             dlg.Text = "CopySafe PDF Protector";
             dlg.Logo = Properties.Resources.CopySafe50;
@@ -62,7 +67,7 @@ namespace PDFProtector
             dlg.AddPage(new PageProcess());
             dlg.AddPage(new PageComplete());
 
-            dlg.ShowDialog();
+            return dlg;
         }
     }
 }

@@ -1,0 +1,8 @@
+using PDFProtector.Wizard;
+
+namespace PDFProtector
+{
+	class PageProtection : WizardPage
+	{
+	}
+}
