@@ -1,8 +1,18 @@
-using System.Windows.Forms;
-
 namespace PDFProtector
 {
-	class FormAddDomain : Form
+	/// <summary>
+	/// The licence import dialog, importing a domain licence file instead.
+	/// </summary>
+	class FormAddDomain : FormImportLicense
 	{
+		public FormAddDomain()
+		{
+			Text = "Add Domain";
+		}
+
+		protected override int Import(string szLicenseFile)
+		{
+			return PDFSupport.ImportDomain(szLicenseFile);
+		}
 	}
 }

@@ -12,6 +12,13 @@ int32_t IsRegistered(void) { return 0; }
 
 int32_t IsLicensed(void) { return 0; }
 
+/* Registration and licence imports are always refused, whatever they are given. */
+int32_t Register(const wchar16 *company, const wchar16 *email, const wchar16 *key) { return 1; }
+
+int32_t ImportLicense(const wchar16 *file) { return 1; }
+
+int32_t ImportDomain(const wchar16 *file) { return 1; }
+
 int32_t GetLicenseDetails(wchar16 *company, wchar16 *email) { return 1; }
 
 int32_t GetLicensedDomainCount(void) { return 0; }
