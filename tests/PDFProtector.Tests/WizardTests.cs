@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PDFProtector.Wizard;
@@ -13,6 +15,12 @@ namespace PDFProtector.Tests
 		internal static WizardPage Current(FormWizard wizard)
 		{
 			return wizard.Controls.OfType<WizardPage>().Single(p => p.Visible);
+		}
+
+		static T Click<T>(FormWizard wizard, Button button) where T : WizardPage
+		{
+			button.PerformClick();
+			return Assert.IsType<T>(Current(wizard));
 		}
 
 		internal static Control Find(FormWizard wizard, string szName)
@@ -92,6 +100,44 @@ namespace PDFProtector.Tests
 
 				wizard.btnNext.PerformClick();
 				Assert.Equal(DialogResult.OK, wizard.DialogResult);
+			}
+		}
+
+		[Fact]
+		public void StandardAndDRMRoutesStoreTheChoices()
+		{
+			using (FormWizard wizard = Program.CreateWizard())
+			{
+				wizard.Show();
+				Click<PageProtection>(wizard, wizard.btnNext);
+				PageFile file = Click<PageFile>(wizard, wizard.btnNext);
+				file.txtSource.Text = typeof(WizardTests).Assembly.Location;
+				file.txtDest.Text = Path.GetTempPath();
+				PageStandardControl control = Click<PageStandardControl>(wizard, wizard.btnNext);
+				control.chkExpiry.Checked = true;
+				control.dtpExpiry.Value = new DateTime(2030, 1, 2);
+				control.txtPassword.Text = "pw";
+				Click<PageStandardProtection>(wizard, wizard.btnNext).chkAllowCapture.Checked = true;
+				Click<PageProcess>(wizard, wizard.btnNext);
+				DataDictionary data = wizard.WizardData;
+				Assert.Equal("Standard", data["ProtectionType"]);
+				Assert.Equal(file.txtSource.Text, data["SourcePath"]);
+				Assert.Equal(Path.GetTempPath(), data["DestinationFolder"]);
+				Assert.Equal(true, data["Expiry"]);
+				Assert.Equal(new DateTime(2030, 1, 2), data["ExpiryDate"]);
+				Assert.Equal("pw", data["Password"]);
+				Assert.Equal(true, data["AllowCapture"]);
+
+				Click<PageStandardProtection>(wizard, wizard.btnBack);
+				Click<PageStandardControl>(wizard, wizard.btnBack);
+				Click<PageFile>(wizard, wizard.btnBack);
+				Click<PageProtection>(wizard, wizard.btnBack).rbDRM.Checked = true;
+				Click<PageFile>(wizard, wizard.btnNext);
+				Click<PageDRMOptions>(wizard, wizard.btnNext).txtURL.Text = "https://drm.test/";
+				Click<PageProcess>(wizard, wizard.btnNext);
+				Assert.Equal("DRM", data["ProtectionType"]);
+				Assert.Equal("https://drm.test/", data["DRMURL"]);
+				Click<PageDRMOptions>(wizard, wizard.btnBack);
 			}
 		}
 
