@@ -10,32 +10,31 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
-
-typedef uint16_t wchar16;
+#include <uchar.h>
 
 int32_t IsRegistered(void) { return 0; }
 
 int32_t IsLicensed(void) { return 0; }
 
 /* Registration and licence imports are always refused, whatever they are given. */
-int32_t Register(const wchar16 *company, const wchar16 *email, const wchar16 *key) { return 1; }
+int32_t Register(const char16_t *company, const char16_t *email, const char16_t *key) { return 1; }
 
-int32_t ImportLicense(const wchar16 *file) { return 1; }
+int32_t ImportLicense(const char16_t *file) { return 1; }
 
-int32_t ImportDomain(const wchar16 *file) { return 1; }
+int32_t ImportDomain(const char16_t *file) { return 1; }
 
-int32_t GetLicenseDetails(wchar16 *company, wchar16 *email) { return 1; }
+int32_t GetLicenseDetails(char16_t *company, char16_t *email) { return 1; }
 
 int32_t GetLicensedDomainCount(void) { return 0; }
 
-void GetLicensedDomain(int32_t index, wchar16 *invoice, wchar16 *domain)
+void GetLicensedDomain(int32_t index, char16_t *invoice, char16_t *domain)
 {
 	invoice[0] = 0;
 	domain[0] = 0;
 }
 
 /* A new UTF-8 copy of a UTF-16 string; NULL gives "". */
-static char *utf8(const wchar16 *s)
+static char *utf8(const char16_t *s)
 {
 	size_t n = 0, i;
 	while (s && s[n])
@@ -64,7 +63,7 @@ static char *utf8(const wchar16 *s)
 	return out;
 }
 
-static const char *yes(int32_t b) { return b ? "yes" : "no"; }
+static const char *yes_no(int32_t b) { return b ? "yes" : "no"; }
 
 /* Writes one PDF as <dest>/<name>.spdf: the header lines, an empty line, then its bytes XORed
  * with the password. Returns 1 when written, 0 when the file is no PDF, -2 when the destination
@@ -103,7 +102,7 @@ static int protect_file(const char *path, const char *dest, const char *header, 
 
 /* The source is one file, or with folder each *.pdf in it. Returns the number of files
  * written, -1 when the source holds no PDF, -2 when the destination can't be written. */
-static int32_t protect(const wchar16 *source, const wchar16 *dest, int32_t folder, const char *header, const char *password)
+static int32_t protect(const char16_t *source, const char16_t *dest, int32_t folder, const char *header, const char *password)
 {
 	char *src = utf8(source), *dst = utf8(dest);
 	int32_t count = 0;
@@ -130,8 +129,8 @@ static int32_t protect(const wchar16 *source, const wchar16 *dest, int32_t folde
 	return count == 0 ? -1 : count;
 }
 
-int32_t Protect(const wchar16 *source, const wchar16 *dest, int32_t folder, int32_t expiry, int32_t year, int32_t month, int32_t day,
-	int32_t timeserver, const wchar16 *expired_message, const wchar16 *password, int32_t print, int32_t print_anywhere,
+int32_t Protect(const char16_t *source, const char16_t *dest, int32_t folder, int32_t expiry, int32_t year, int32_t month, int32_t day,
+	int32_t timeserver, const char16_t *expired_message, const char16_t *password, int32_t print, int32_t print_anywhere,
 	int32_t remote, int32_t capture, int32_t hide_name)
 {
 	char *message = utf8(expired_message), *pwd = utf8(password), date[32] = "none";
@@ -140,7 +139,7 @@ int32_t Protect(const wchar16 *source, const wchar16 *dest, int32_t folder, int3
 		sprintf(date, "%04d-%02d-%02d", year, month, day);
 	sprintf(header, "kind=Standard\nexpiry=%s\ntimeserver=%s\nexpiredmessage=%s\npassword=%s\n"
 		"allowprint=%s\nprintanywhere=%s\nallowremote=%s\nallowcapture=%s\nhidename=%s\n",
-		date, yes(timeserver), message, yes(*pwd), yes(print), yes(print_anywhere), yes(remote), yes(capture), yes(hide_name));
+		date, yes_no(timeserver), message, yes_no(*pwd), yes_no(print), yes_no(print_anywhere), yes_no(remote), yes_no(capture), yes_no(hide_name));
 	int32_t result = protect(source, dest, folder, header, pwd);
 	free(message);
 	free(pwd);
@@ -149,7 +148,7 @@ int32_t Protect(const wchar16 *source, const wchar16 *dest, int32_t folder, int3
 }
 
 /* Only licensed domains count; with none of them chosen it returns -3. */
-int32_t ProtectDomain(const wchar16 *source, const wchar16 *dest, int32_t folder, int32_t domain1, int32_t domain2, int32_t domain3)
+int32_t ProtectDomain(const char16_t *source, const char16_t *dest, int32_t folder, int32_t domain1, int32_t domain2, int32_t domain3)
 {
 	int32_t domains[3] = { domain1, domain2, domain3 }, licensed = 0, i;
 	char header[128] = "kind=Domain\n";
@@ -161,7 +160,7 @@ int32_t ProtectDomain(const wchar16 *source, const wchar16 *dest, int32_t folder
 	return licensed ? protect(source, dest, folder, header, "") : -3;
 }
 
-int32_t ProtectDRM(const wchar16 *source, const wchar16 *dest, int32_t folder, const wchar16 *url)
+int32_t ProtectDRM(const char16_t *source, const char16_t *dest, int32_t folder, const char16_t *url)
 {
 	char *u = utf8(url), *header = malloc(strlen(u) + 32);
 	sprintf(header, "kind=DRM\nurl=%s\n", u);
